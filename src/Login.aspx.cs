@@ -96,6 +96,8 @@ public class Admin_Login : BasePage, ILoginDetailsView, IView
                     else
                         Response.Redirect(this.LoginRedirect);
                 }
+                else
+                    DisplayMessageBox("The login could not be saved");
 
             }
         }
