@@ -22,11 +22,11 @@ public class Admin_Login : BasePage, ILoginDetailsView, IView
     protected Label lblUserName;
     protected TextBox txtUserName;
     protected RequiredFieldValidator UserRequired;
-    protected Label Label1;
+    protected Label lblPassword;
     protected TextBox txtPassword;
     protected RequiredFieldValidator PasswordReqd;
-    protected Button BookSpace;
-    protected Button Button5;
+    protected Button btnLogin;
+    protected Button btnReset;
 
     CommonFunctions objComm = new CommonFunctions(new DataAccess("DBServer", "DBCredential"));
     MVPClassLib.General.Message ErrMsg = new MVPClassLib.General.Message();
@@ -54,12 +54,12 @@ public class Admin_Login : BasePage, ILoginDetailsView, IView
             ((IAdminMaster)this.Master).SetSearchVisible(false);
         }
         // Pressing Enter in either box submits through the sign-in button.
-        this.Page.Form.DefaultButton = this.BookSpace.UniqueID;
+        this.Page.Form.DefaultButton = this.btnLogin.UniqueID;
     }
 
     #endregion
 
-    protected void BookSpace_Click(object sender, EventArgs e)
+    protected void btnLogin_Click(object sender, EventArgs e)
     {
         // Empty fields are caught here before the presenter is called, and focus moves to the
         // missing field.
@@ -227,7 +227,7 @@ public class Admin_Login : BasePage, ILoginDetailsView, IView
     /// <summary>
     /// Reset clears both boxes.
     /// </summary>
-    protected void Button5_Click(object sender, EventArgs e)
+    protected void btnReset_Click(object sender, EventArgs e)
     {
         txtUserName.Text="";
         txtPassword.Text="";
